@@ -1,0 +1,32 @@
+using DG.Tweening;
+using VallezaFramework;
+using Microsoft.MixedReality.Toolkit.UI;
+using Microsoft.MixedReality.Toolkit.Utilities;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ParticleSystemSceneComponent : SceneComponent
+{
+    public override void StartComponent()
+    {
+      
+    }
+    public override void EndComponent()
+    {
+      
+    }
+    
+
+    /// <summary>
+    /// Hierarchy scaling makes every particle system in the scene follow its parents' scale, so
+    /// effects keep their size relative to a scaled model.
+    /// </summary>
+    public void SetZoomFollowParent()
+    { 
+        var tempParticles = DataFrameComponent.Hierarchy_GetAllObjectsInScene<ParticleSystem>();
+        foreach (var particle in tempParticles)
+        {
+            particle.scalingMode = ParticleSystemScalingMode.Hierarchy; 
+        }
+    }
+}
