@@ -159,8 +159,9 @@ public class NormalRunSceneComponent : SceneComponent
         DeleteTask("Onhrq_fm_pj_4Click6");
         EntityFrameComponent.Instance.EntityReleaseProcess("Onhrq_fm_pj_1Click");
         EntityFrameComponent.Instance.EntityReleaseProcess("Onhrq_fm_pj_4Click");
-        // Restores the local position both parts had before DOLocalMoveZ; any running tweens are
-        // not killed here, so they can still move the parts afterwards.
+        // Kills the running tweens, then restores the local position both parts had before DOLocalMoveZ.
+        hrq_fm_pj_4.DOKill();
+        hrq_fm_pj_1.DOKill();
         hrq_fm_pj_4.transform.localPosition = new Vector3(1.074219E-05f,0.2647896f,0.6889511f);
         hrq_fm_pj_1.transform.localPosition = new Vector3(1.074219E-05f, 0.2647896f, 0.6889511f);
 

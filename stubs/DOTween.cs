@@ -36,6 +36,17 @@ namespace DG.Tweening
             Play(target, duration, k => target.localPosition.z = from + (endValue - from) * k);
         }
 
+        public static void DOKill(this Transform target)
+        {
+            foreach (var tween in Tween.FindObjectsOfType<Tween>(true))
+            {
+                if (tween.transform == target)
+                {
+                    tween.enabled = false;
+                }
+            }
+        }
+
         static void Play(Transform target, float duration, Action<float> apply)
         {
             var tween = target.gameObject.AddComponent<Tween>();

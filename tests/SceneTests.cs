@@ -76,6 +76,16 @@ public class SceneTests
     }
 
     [Fact]
+    public void OnEndDuringTheSpinStopsThePartWhereItIsPutBack()
+    {
+        Click("hrq_fm_pj_4");
+        Play(1);
+        Raise("OnEnd");
+        Play(2);
+        Assert.Equal(0.6889511f, Z("hrq_fm_pj_4"));
+    }
+
+    [Fact]
     public void SetZoomFollowParentReachesHiddenParticleSystems()
     {
         Entity("framework").GetComponent<ParticleSystemSceneComponent>().SetZoomFollowParent();
