@@ -162,8 +162,8 @@ public class NormalRunSceneComponent : SceneComponent
         // Kills the running tweens, then restores the local position both parts had before DOLocalMoveZ.
         hrq_fm_pj_4.DOKill();
         hrq_fm_pj_1.DOKill();
-        hrq_fm_pj_4.transform.localPosition = new Vector3(1.074219E-05f,0.2647896f,0.6889511f);
-        hrq_fm_pj_1.transform.localPosition = new Vector3(1.074219E-05f, 0.2647896f, 0.6889511f);
+        hrq_fm_pj_4.localPosition = new Vector3(1.074219E-05f,0.2647896f,0.6889511f);
+        hrq_fm_pj_1.localPosition = new Vector3(1.074219E-05f, 0.2647896f, 0.6889511f);
 
     }
 }
