@@ -23,8 +23,7 @@ public class ParticleSystemSceneComponent : SceneComponent
     /// </summary>
     public void SetZoomFollowParent()
     { 
-        var tempParticles = DataFrameComponent.Hierarchy_GetAllObjectsInScene<ParticleSystem>();
-        foreach (var particle in tempParticles)
+        foreach (var particle in DataFrameComponent.Hierarchy_GetAllObjectsInScene<ParticleSystem>())
         {
             particle.scalingMode = ParticleSystemScalingMode.Hierarchy; 
         }
