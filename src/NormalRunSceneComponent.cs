@@ -3,7 +3,6 @@ using VallezaFramework;
 using Microsoft.MixedReality.Toolkit.UI;
 using Microsoft.MixedReality.Toolkit.Utilities;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Scene step for the disassembly flow: hrq_fm_pj_4 is tappable first, and hrq_fm_pj_1 becomes

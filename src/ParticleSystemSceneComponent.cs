@@ -3,7 +3,6 @@ using VallezaFramework;
 using Microsoft.MixedReality.Toolkit.UI;
 using Microsoft.MixedReality.Toolkit.Utilities;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class ParticleSystemSceneComponent : SceneComponent
 {
